@@ -1,0 +1,50 @@
+using System.Collections;
+using System.Data;
+using BusMapProject.BUS.DataAccess;
+
+namespace BusMapProject.BUS.BusinessLogic
+{
+    public class FindBusPathBL
+    {
+        /*
+         * Find Bus Path
+         */
+        public static DataTable dtbViewPointInResult;
+        public static void ViewBusPathByBusStopBL(ref string strMessageLog, string strBusStopID_Begin, string strBusStopID_End)
+        {
+            //tra ve ket qua dua tren ID tram dau, cuoi
+            string strResult_ID = "";
+            DataTable xDataTable = ResultDA.ViewResultByBusStopDA(ref strMessageLog, strBusStopID_Begin, strBusStopID_End);
+            if (xDataTable != null)
+            {
+                if (xDataTable.Rows.Count > 0)
+                {
+                    strResult_ID = xDataTable.Rows[0][0].ToString();
+                    xDataTable = BusRouteDA.ViewPointInResultDA(ref strMessageLog, strResult_ID);
+                    if(xDataTable != null)
+                    {
+                        arrPointList_CoorX.Clear();
+                        arrPointList_CoorY.Clear();
+
+                        DataTable xDataTable2 = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_Begin);
+                        arrPointList_CoorX.Add(xDataTable2.Rows[0][2].ToString());
+                        arrPointList_CoorY.Add(xDataTable2.Rows[0][3].ToString());
+                        foreach (DataRow xDataRow in xDataTable.Rows)
+                        {
+                            arrPointList_CoorX.Add(xDataRow[2].ToString());
+                            arrPointList_CoorY.Add(xDataRow[3].ToString());
+                        }
+                        xDataTable2 = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_End);
+                        arrPointList_CoorX.Add(xDataTable2.Rows[0][2].ToString());
+                        arrPointList_CoorY.Add(xDataTable2.Rows[0][3].ToString());
+                        iPointList_Index = arrPointList_CoorX.Count;
+                    }
+                }
+            }
+        }
+
+        public static ArrayList arrPointList_CoorX = new ArrayList();
+        public static ArrayList arrPointList_CoorY =new ArrayList();
+        public static int iPointList_Index = 0;
+    }
+}

@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace BusMapProject.BUS.DataTransferObject
+{
+    public class BusRouteDTO
+    {
+    }
+}
