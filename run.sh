@@ -6,15 +6,20 @@ cd "$(dirname "$0")"
 ROOT=$PWD
 RUN=$ROOT/.run
 export MONO_IOMAP=all
+export BUSMAP_DB_SOCKET=$RUN/mysql.sock
 
 install() {
     local missing=""
-    for p in mono-complete mono-fastcgi-server4 nginx; do
+    for p in mono-complete mono-fastcgi-server4 nginx mariadb-server mariadb-client python3-pymysql; do
         dpkg -s $p >/dev/null 2>&1 || missing="$missing $p"
     done
     if [ -n "$missing" ]; then
         apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
     fi
+}
+
+load_data() {
+    mariadb --socket=$BUSMAP_DB_SOCKET -u root < src/App_Data/BUS_demo.sql
 }
 
 wait_port() {
@@ -28,16 +33,28 @@ wait_port() {
 start() {
     stop
     mkdir -p $RUN
+    # MariaDB trong thư mục riêng, nạp lại BUS_demo.sql, rồi stand-in SQL Server trên cổng 1433
+    [ -d $RUN/mysql/mysql ] || mariadb-install-db --no-defaults --datadir=$RUN/mysql --user=root \
+        --auth-root-authentication-method=normal > $RUN/mariadb-install.log
+    rm -f $BUSMAP_DB_SOCKET
+    mariadbd --no-defaults --datadir=$RUN/mysql --socket=$BUSMAP_DB_SOCKET --skip-networking --user=root > $RUN/mariadb.log 2>&1 &
+    echo $! > $RUN/mariadb.pid
+    for i in $(seq 1 60); do [ -S $BUSMAP_DB_SOCKET ] && break; sleep 1; done
+    load_data
+    /usr/bin/python3 stubs/sqlserver/tds_server.py 1433 $BUSMAP_DB_SOCKET BUS_demo > $RUN/tds.log 2>&1 &
+    echo $! > $RUN/tds.pid
     fastcgi-mono-server4 /applications=/:$ROOT/src /socket=tcp:127.0.0.1:9000 > $RUN/fastcgi.log 2>&1 &
     echo $! > $RUN/fastcgi.pid
     nginx -p $ROOT/ -c host/nginx.conf > $RUN/nginx.log 2>&1 &
-    wait_port 9000; wait_port 8080
+    wait_port 1433; wait_port 9000; wait_port 8080
     curl -s -o /dev/null http://127.0.0.1:8080/GUI/AdminPackage/LoginUI.aspx || true
 }
 
 stop() {
     for f in $RUN/*.pid; do
-        [ -f $f ] && kill $(cat $f) 2>/dev/null; rm -f $f
+        pid=$(cat $f 2>/dev/null) || continue
+        kill $pid 2>/dev/null && while kill -0 $pid 2>/dev/null; do sleep 0.2; done
+        rm -f $f
     done
     return 0
 }

@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Text;
+using System.Web.Script.Serialization;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BusMapProject.Tests
 {
@@ -17,6 +23,27 @@ namespace BusMapProject.Tests
                 wc.Encoding = Encoding.UTF8;
                 return wc.DownloadString(Url + strPath);
             }
+        }
+
+        /// <summary>
+        /// Gọi một [AjaxMethod] qua ajax.ashx như proxy JavaScript của trang, trả về value.
+        /// </summary>
+        public static object Ajax(Type t, string strMethod, params object[] arrArgs)
+        {
+            JavaScriptSerializer js = new JavaScriptSerializer();
+            using (WebClient wc = new WebClient())
+            {
+                wc.Encoding = Encoding.UTF8;
+                string strRequest = js.Serialize(new { type = t.FullName + ", " + t.Assembly.GetName().Name, method = strMethod, args = arrArgs });
+                Dictionary<string, object> result = js.Deserialize<Dictionary<string, object>>(wc.UploadString(Url + "ajax.ashx", strRequest));
+                Assert.False(result.ContainsKey("error"), result.ContainsKey("error") ? (string)result["error"] : "");
+                return result["value"];
+            }
+        }
+
+        public static string[] AjaxList(Type t, string strMethod)
+        {
+            return Array.ConvertAll(((System.Collections.ArrayList)Ajax(t, strMethod)).ToArray(), o => (string)o);
         }
     }
 }

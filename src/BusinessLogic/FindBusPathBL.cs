@@ -14,6 +14,9 @@ namespace BusMapProject.BUS.BusinessLogic
         {
             //tra ve ket qua dua tren ID tram dau, cuoi
             string strResult_ID = "";
+            arrPointList_CoorX.Clear();
+            arrPointList_CoorY.Clear();
+            iPointList_Index = 0;
             DataTable xDataTable = ResultDA.ViewResultByBusStopDA(ref strMessageLog, strBusStopID_Begin, strBusStopID_End);
             if (xDataTable != null)
             {
@@ -23,9 +26,6 @@ namespace BusMapProject.BUS.BusinessLogic
                     xDataTable = BusRouteDA.ViewPointInResultDA(ref strMessageLog, strResult_ID);
                     if(xDataTable != null)
                     {
-                        arrPointList_CoorX.Clear();
-                        arrPointList_CoorY.Clear();
-
                         DataTable xDataTable2 = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_Begin);
                         arrPointList_CoorX.Add(xDataTable2.Rows[0][2].ToString());
                         arrPointList_CoorY.Add(xDataTable2.Rows[0][3].ToString());

@@ -7,7 +7,7 @@ namespace BusMapProject.BUS.DataAccess
 {
     public class BusRouteDA
     {
-        private static string strConn = @"Data Source=dbhost.example\SQLEXPRESS;Initial Catalog=BUS_demo;Integrated Security=True";
+        private static string strConn = System.Configuration.ConfigurationManager.ConnectionStrings["BUS_demo"].ConnectionString;
         //Ham Load lo trinh cua ket qua tra ve
         public static DataTable ViewPointInResultDA(ref string strMessageLog, string strResultID)
         {

@@ -8,7 +8,7 @@ namespace BusMapProject.BUS.DataAccess
 {
     public class BusStopDA
     {
-        private static string strConn = @"Data Source=dbhost.example\SQLEXPRESS;Initial Catalog=BUS_demo;Integrated Security=True";
+        private static string strConn = System.Configuration.ConfigurationManager.ConnectionStrings["BUS_demo"].ConnectionString;
 
         public static DataTable LoadAllBusStopDA(ref string strMessageLog)
         {

@@ -14,7 +14,7 @@ namespace BusMapProject.BUS.DataAccess
         /// <summary>
         /// Every method in this class uses this one connection string.
         /// </summary>
-        static string strConn = "Data Source=dbserver.example\\SQLEXPRESS;Initial Catalog=BUS_demo;Integrated Security=True";
+        static string strConn = System.Configuration.ConfigurationManager.ConnectionStrings["BUS_demo"].ConnectionString;
         
         //Xem danh sách trạm xe bus trong vùng bán kính r
         public static DataTable ViewBusStopInBoundaryDA(ref string strMessageLog, UpdateMapDTO umBusStopRadius)
