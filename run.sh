@@ -7,6 +7,8 @@ ROOT=$PWD
 RUN=$ROOT/.run
 export MONO_IOMAP=all
 export BUSMAP_DB_SOCKET=$RUN/mysql.sock
+# nạp lại dữ liệu (tests cũng chạy lệnh này sau khi đổi dữ liệu)
+export BUSMAP_LOAD_DATA="mariadb --socket=$BUSMAP_DB_SOCKET -u root < $ROOT/src/App_Data/BUS_demo.sql"
 
 install() {
     local missing=""
@@ -16,10 +18,6 @@ install() {
     if [ -n "$missing" ]; then
         apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
     fi
-}
-
-load_data() {
-    mariadb --socket=$BUSMAP_DB_SOCKET -u root < src/App_Data/BUS_demo.sql
 }
 
 wait_port() {
@@ -40,7 +38,7 @@ start() {
     mariadbd --no-defaults --datadir=$RUN/mysql --socket=$BUSMAP_DB_SOCKET --skip-networking --user=root > $RUN/mariadb.log 2>&1 &
     echo $! > $RUN/mariadb.pid
     for i in $(seq 1 60); do [ -S $BUSMAP_DB_SOCKET ] && break; sleep 1; done
-    load_data
+    bash -c "$BUSMAP_LOAD_DATA"
     /usr/bin/python3 stubs/sqlserver/tds_server.py 1433 $BUSMAP_DB_SOCKET BUS_demo > $RUN/tds.log 2>&1 &
     echo $! > $RUN/tds.pid
     fastcgi-mono-server4 /applications=/:$ROOT/src /socket=tcp:127.0.0.1:9000 > $RUN/fastcgi.log 2>&1 &

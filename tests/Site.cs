@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Net;
 using System.Text;
 using System.Web.Script.Serialization;
@@ -38,6 +39,20 @@ namespace BusMapProject.Tests
                 Dictionary<string, object> result = js.Deserialize<Dictionary<string, object>>(wc.UploadString(Url + "ajax.ashx", strRequest));
                 Assert.False(result.ContainsKey("error"), result.ContainsKey("error") ? (string)result["error"] : "");
                 return result["value"];
+            }
+        }
+
+        /// <summary>
+        /// Nạp lại dữ liệu mẫu sau một test đổi dữ liệu, bằng lệnh mà ./run.sh đặt vào BUSMAP_LOAD_DATA.
+        /// </summary>
+        public static void ReloadData()
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("bash", "-c \"eval \\\"$BUSMAP_LOAD_DATA\\\"\"");
+            psi.UseShellExecute = false;
+            using (Process p = Process.Start(psi))
+            {
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
             }
         }
 

@@ -186,7 +186,7 @@ class TdsHandler(socketserver.BaseRequestHandler):
             if not re.fullmatch(r"\w+", name):
                 raise ValueError("invalid procedure name")
             with self.db.cursor() as cursor:
-                cursor.execute("CALL %s(%s)" % (name, ", ".join(["%s"] * len(values))), values)
+                cursor.execute("CALL `%s`.%s(%s)" % (DATABASE, name, ", ".join(["%s"] * len(values))), values)
                 while True:
                     if cursor.description:
                         out.append(result_set(cursor.description, cursor.fetchall()))
