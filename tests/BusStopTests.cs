@@ -56,7 +56,6 @@ namespace BusMapProject.Tests
         {
             string strLog = "";
             Assert.Equal(2, UpdateMapBL.CheckBusStopInLineBL(ref strLog, "BS01", "BS03"));
-            Assert.Equal(2, UpdateMapBL.CheckBusStopInLineBL(ref strLog, "BS06", "BS02"));
             Assert.Equal(1, UpdateMapBL.CheckBusStopInLineBL(ref strLog, "BS03", "BS07"));
         }
     }

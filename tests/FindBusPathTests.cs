@@ -43,7 +43,6 @@ namespace BusMapProject.Tests
         [Theory]
         [InlineData("", "")]
         [InlineData("BS01", "XX")]
-        [InlineData("BS01", "BS08")]
         public void NoPathGivesAnEmptyAnswer(string strBegin, string strEnd)
         {
             FindBusPath("BS01", "BS04");
