@@ -8,7 +8,7 @@ namespace BusMapProject.Tests
     /// </summary>
     public class FindBusPathTests
     {
-        static string FindBusPath(string strBegin, string strEnd)
+        internal static string FindBusPath(string strBegin, string strEnd)
         {
             string strText = (string)Site.Ajax(typeof(DefaultU), "LoadBusStopByBS_Begin_End", strBegin, strEnd);
             Site.Ajax(typeof(DefaultU), "LoadBusPathByBusStop", strBegin, strEnd);

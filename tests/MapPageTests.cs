@@ -50,10 +50,9 @@ namespace BusMapProject.Tests
                 Assert.Equal(2, arrPairs.Count);
                 Assert.Contains("alert('Update Successful')", strHtml);
 
-                Assert.Equal("", (string)Site.Ajax(typeof(DefaultU), "LoadBusStopByBS_Begin_End", "BS01", "BS08"));
+                Assert.Equal("", FindBusPathTests.FindBusPath("BS01", "BS08"));
                 Site.Ajax(typeof(UpdateVirtualRouteUI), "GetDistanceAndTimeTravel", "BS03", "BS07", 0.53, 6.4);
-                Site.Ajax(typeof(DefaultU), "LoadBusStopByBS_Begin_End", "BS01", "BS08");
-                Site.Ajax(typeof(DefaultU), "LoadBusPathByBusStop", "BS01", "BS08");
+                FindBusPathTests.FindBusPath("BS01", "BS08");
                 Assert.Equal(5, Site.Ajax(typeof(DefaultU), "loadPoint_Index"));
                 Assert.Equal(new[] { "10.7725", "10.7797", "10.7826", "10.786", "10.7905" }, Site.AjaxList(typeof(DefaultU), "loadPoint_CoorX"));
             }
