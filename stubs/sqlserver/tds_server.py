@@ -113,7 +113,7 @@ class TdsHandler(socketserver.BaseRequestHandler):
         self.db = None
 
     def read_message(self):
-        kind, data = None, b""
+        data = b""
         while True:
             header = self.recv_exact(8)
             if header is None:
@@ -132,12 +132,12 @@ class TdsHandler(socketserver.BaseRequestHandler):
             data += chunk
         return data
 
-    def send(self, payload, kind=0x04):
+    def send(self, payload):
         size = self.packet_size - 8
         chunks = [payload[i:i + size] for i in range(0, len(payload), size)] or [b""]
         for i, chunk in enumerate(chunks):
             last = i == len(chunks) - 1
-            self.request.sendall(struct.pack(">BBHHBB", kind, 1 if last else 0, len(chunk) + 8, 0, i + 1, 0) + chunk)
+            self.request.sendall(struct.pack(">BBHHBB", 0x04, 1 if last else 0, len(chunk) + 8, 0, i + 1, 0) + chunk)
 
     def handle(self):
         while True:
