@@ -1,5 +1,7 @@
 using System.Data;
+using System.Reflection;
 using BusMapProject.BUS.BusinessLogic;
+using BusMapProject.BUS.DataAccess;
 using BusMapProject.BUS.DataTransferObject;
 using Xunit;
 
@@ -34,6 +36,30 @@ namespace BusMapProject.Tests
             Assert.Equal(0, BusStopBL.iBusStopByRouteIndex);
             Assert.Empty(BusStopBL.arrBusStopByRouteCoorX);
             Assert.Equal("", BusStopBL.strThongTinDuongDi);
+        }
+
+        [Fact]
+        public void UnreachableServerLeavesTheListsEmptyWithTheReason()
+        {
+            // không có máy chủ nào trên cổng 1
+            FieldInfo fiConn = typeof(BusStopDA).GetField("strConn", BindingFlags.NonPublic | BindingFlags.Static);
+            object strConn = fiConn.GetValue(null);
+            fiConn.SetValue(null, "Data Source=127.0.0.1,1;Initial Catalog=BUS_demo;User ID=bus;Password=bus;Connect Timeout=2");
+            try
+            {
+                string strLog = "";
+                BusStopBL.LoadAllBusStopBL(ref strLog);
+                Assert.NotEqual("", strLog);
+                Assert.Equal(0, BusStopBL.iAllBusStopIndex);
+                strLog = "";
+                BusStopBL.LoadBusStopByBusStopBegin_EndBL(ref strLog, "BS01", "BS04");
+                Assert.NotEqual("", strLog);
+                Assert.Equal(0, BusStopBL.iBusStopByRouteIndex);
+            }
+            finally
+            {
+                fiConn.SetValue(null, strConn);
+            }
         }
 
         [Fact]

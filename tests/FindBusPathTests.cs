@@ -40,6 +40,20 @@ namespace BusMapProject.Tests
             Assert.Equal(new[] { "10.7797", "10.799", "10.792" }, Site.AjaxList(typeof(DefaultU), "loadPoint_CoorX"));
         }
 
+        [Fact]
+        public void EachUserReadsBackTheirOwnPath()
+        {
+            Site.strCookie = "";
+            FindBusPath("BS01", "BS04");
+            string strUserA = Site.strCookie;
+            Site.strCookie = "";
+            FindBusPath("BS02", "BS05");
+            Site.strCookie = strUserA;
+            Assert.Equal(4, Site.Ajax(typeof(DefaultU), "LoadBusStopByBS_Begin_End_Index"));
+            Assert.Equal("<b>Tao Đàn</b><br>Nguyễn Thị Minh Khai, Quận 3", Site.AjaxList(typeof(DefaultU), "LoadBusStopByBS_Begin_End_Name")[3]);
+            Assert.Equal(new[] { "10.7725", "10.7797", "10.7826", "10.7867" }, Site.AjaxList(typeof(DefaultU), "loadPoint_CoorX"));
+        }
+
         [Theory]
         [InlineData("", "")]
         [InlineData("BS01", "XX")]

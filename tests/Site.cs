@@ -17,6 +17,11 @@ namespace BusMapProject.Tests
     {
         public const string Url = "http://127.0.0.1:8080/";
 
+        /// <summary>
+        /// Cookie phiên (ASP.NET_SessionId) mà Ajax gửi kèm như trình duyệt; đặt "" là một người dùng mới.
+        /// </summary>
+        public static string strCookie = "";
+
         public static string Get(string strPath)
         {
             using (WebClient wc = new WebClient())
@@ -36,7 +41,12 @@ namespace BusMapProject.Tests
             {
                 wc.Encoding = Encoding.UTF8;
                 string strRequest = js.Serialize(new { type = t.FullName + ", " + t.Assembly.GetName().Name, method = strMethod, args = arrArgs });
+                wc.Headers[HttpRequestHeader.Cookie] = strCookie;
                 Dictionary<string, object> result = js.Deserialize<Dictionary<string, object>>(wc.UploadString(Url + "ajax.ashx", strRequest));
+                if (wc.ResponseHeaders["Set-Cookie"] != null)
+                {
+                    strCookie = wc.ResponseHeaders["Set-Cookie"].Split(';')[0];
+                }
                 Assert.False(result.ContainsKey("error"), result.ContainsKey("error") ? (string)result["error"] : "");
                 return result["value"];
             }

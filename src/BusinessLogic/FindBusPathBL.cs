@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Data;
+using System.Runtime.CompilerServices;
 using BusMapProject.BUS.DataAccess;
 
 namespace BusMapProject.BUS.BusinessLogic
@@ -10,6 +11,8 @@ namespace BusMapProject.BUS.BusinessLogic
          * Find Bus Path
          */
         public static DataTable dtbViewPointInResult;
+        // Chạy lần lượt từng tìm kiếm (khóa trên typeof(FindBusPathBL)), vì các danh sách điểm là static
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void ViewBusPathByBusStopBL(ref string strMessageLog, string strBusStopID_Begin, string strBusStopID_End)
         {
             //tra ve ket qua dua tren ID tram dau, cuoi
@@ -27,6 +30,7 @@ namespace BusMapProject.BUS.BusinessLogic
                     if(xDataTable != null)
                     {
                         DataTable xDataTable2 = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_Begin);
+                        if (xDataTable2 == null || xDataTable2.Rows.Count == 0) return;
                         arrPointList_CoorX.Add(xDataTable2.Rows[0][2].ToString());
                         arrPointList_CoorY.Add(xDataTable2.Rows[0][3].ToString());
                         foreach (DataRow xDataRow in xDataTable.Rows)
@@ -35,6 +39,7 @@ namespace BusMapProject.BUS.BusinessLogic
                             arrPointList_CoorY.Add(xDataRow[3].ToString());
                         }
                         xDataTable2 = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_End);
+                        if (xDataTable2 == null || xDataTable2.Rows.Count == 0) { arrPointList_CoorX.Clear(); arrPointList_CoorY.Clear(); return; }
                         arrPointList_CoorX.Add(xDataTable2.Rows[0][2].ToString());
                         arrPointList_CoorY.Add(xDataTable2.Rows[0][3].ToString());
                         iPointList_Index = arrPointList_CoorX.Count;

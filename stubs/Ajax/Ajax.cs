@@ -1,5 +1,6 @@
 // Stand-in for the Ajax.NET library (no package registry serves it here): only the members the
-// site calls, AjaxMethodAttribute and Utility.RegisterTypeForAjax, and the handler they need.
+// site calls, AjaxMethodAttribute (with HttpSessionStateRequirement) and Utility.RegisterTypeForAjax, and the
+// handler they need, which gives the methods the caller's Session.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,13 +10,27 @@ using System.Reflection;
 using System.Text;
 using System.Web;
 using System.Web.Script.Serialization;
+using System.Web.SessionState;
 using System.Web.UI;
 
 namespace Ajax
 {
+    public enum HttpSessionStateRequirement
+    {
+        ReadWrite, Read, None
+    }
+
     [AttributeUsage(AttributeTargets.Method)]
     public class AjaxMethodAttribute : Attribute
     {
+        public AjaxMethodAttribute()
+        {
+        }
+
+        // Stand-in này luôn cấp Session đọc-ghi (AjaxHandler), bất kể yêu cầu
+        public AjaxMethodAttribute(HttpSessionStateRequirement requireSessionState)
+        {
+        }
     }
 
     public class Utility
@@ -47,7 +62,7 @@ namespace Ajax
     /// <summary>
     /// Chạy một [AjaxMethod] của lớp được nêu, trả về {value, error} dạng JSON.
     /// </summary>
-    public class AjaxHandler : IHttpHandler
+    public class AjaxHandler : IHttpHandler, IRequiresSessionState
     {
         public bool IsReusable
         {

@@ -24,20 +24,30 @@ namespace BusMapProject.BUS.GUI.AdminPackage
             if (strMessageLog != "")
             {
                 //xuất hiện lỗi
+                ClientScript.RegisterClientScriptBlock(this.GetType(), "UpdateMap", "<script>alert('" + HttpUtility.JavaScriptStringEncode(strMessageLog) + "');</script>");
             }
             //load thanh công danh sách bến xe
             else
             {
                 DataTable dtBusStop = BusStopBL.loadBusStopListBL();
 
-                UpdateMapBL.arrVirtualRoute.Clear();
-                //lấy ra các bến xe và tính các tuyến đi bộ virtual route bội radius cho trước
-                foreach (DataRow dr1 in dtBusStop.Rows)
+                // arrVirtualRoute là static: mỗi lần chỉ một trang làm rỗng, điền và đọc nó
+                lock (UpdateMapBL.arrVirtualRoute)
                 {
-                    UpdateMapBL.UpdateVirtualRouteBL(ref strMessageLog2, dr1);
-                }
+                    UpdateMapBL.arrVirtualRoute.Clear();
+                    //lấy ra các bến xe và tính các tuyến đi bộ virtual route bội radius cho trước
+                    foreach (DataRow dr1 in dtBusStop.Rows)
+                    {
+                        UpdateMapBL.UpdateVirtualRouteBL(ref strMessageLog2, dr1);
+                    }
 
-                ClientScript.RegisterClientScriptBlock(this.GetType(), "UpdateMap", AddingVirtualRoute(UpdateMapBL.arrVirtualRoute));
+                    ClientScript.RegisterClientScriptBlock(this.GetType(), "UpdateMap", AddingVirtualRoute(UpdateMapBL.arrVirtualRoute));
+                }
+                // lỗi khi tính virtual route: báo lỗi, các tuyến tìm được vẫn được cập nhật
+                if (strMessageLog2 != "")
+                {
+                    ClientScript.RegisterClientScriptBlock(this.GetType(), "UpdateMapError", "<script>alert('" + HttpUtility.JavaScriptStringEncode(strMessageLog2) + "');</script>");
+                }
             }
         }
 

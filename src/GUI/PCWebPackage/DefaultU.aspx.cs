@@ -31,66 +31,89 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
         [AjaxMethod]
         public System.Array loadAllBusStopCoorX()
         {
-            return BusStopBL.arrAllBusStopCoorX.ToArray();
+            lock (typeof(BusStopBL))
+            {
+                return BusStopBL.arrAllBusStopCoorX.ToArray();
+            }
         }
         [AjaxMethod]
         public System.Array loadAllBusStopCoorY()
         {
-            return BusStopBL.arrAllBusStopCoorY.ToArray();
+            lock (typeof(BusStopBL))
+            {
+                return BusStopBL.arrAllBusStopCoorY.ToArray();
+            }
         }
         [AjaxMethod]
         public String loadAllBusStopIndex()
         {
-            return BusStopBL.iAllBusStopIndex.ToString();
+            lock (typeof(BusStopBL))
+            {
+                return BusStopBL.iAllBusStopIndex.ToString();
+            }
         }   
         [AjaxMethod]
         public void switchType(int type) {
             this.iType = type;
         }
-        [AjaxMethod]
+        // Kết quả tìm đường của mỗi người dùng được chép vào Session của họ, các hàm sau đọc lại từ đó
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public System.Array LoadBusStopByBS_Begin_End_CoorY()
         {
-            return BusStopBL.arrBusStopByRouteCoorY.ToArray();
+            return (System.Array)HttpContext.Current.Session["arrBusStopByRouteCoorY"];
         }
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public System.Array LoadBusStopByBS_Begin_End_CoorX()
         {
-            return BusStopBL.arrBusStopByRouteCoorX.ToArray();
+            return (System.Array)HttpContext.Current.Session["arrBusStopByRouteCoorX"];
         }
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public int LoadBusStopByBS_Begin_End_Index()
         {
-            return BusStopBL.iBusStopByRouteIndex;
+            return Convert.ToInt32(HttpContext.Current.Session["iBusStopByRouteIndex"]);
         }
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
         public string LoadBusStopByBS_Begin_End(string strBS_Begin,string strBS_End)
         {
             string strRouteName = "";
-            BusStopBL.LoadBusStopByBusStopBegin_EndBL(ref strRouteName,strBS_Begin,strBS_End);
-            return BusStopBL.strThongTinDuongDi;
+            lock (typeof(BusStopBL))
+            {
+                BusStopBL.LoadBusStopByBusStopBegin_EndBL(ref strRouteName,strBS_Begin,strBS_End);
+                HttpContext.Current.Session["arrBusStopByRouteCoorX"] = BusStopBL.arrBusStopByRouteCoorX.ToArray();
+                HttpContext.Current.Session["arrBusStopByRouteCoorY"] = BusStopBL.arrBusStopByRouteCoorY.ToArray();
+                HttpContext.Current.Session["arrBusStopByRouteName"] = BusStopBL.arrBusStopByRouteName.ToArray();
+                HttpContext.Current.Session["iBusStopByRouteIndex"] = BusStopBL.iBusStopByRouteIndex;
+                return BusStopBL.strThongTinDuongDi;
+            }
         }  
 
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public System.Array LoadBusStopByBS_Begin_End_Name() {
-            return BusStopBL.arrBusStopByRouteName.ToArray();
+            return (System.Array)HttpContext.Current.Session["arrBusStopByRouteName"];
         }
 
-         [AjaxMethod]
+         [AjaxMethod(HttpSessionStateRequirement.Read)]
         public System.Array loadPoint_CoorY() {
-            return FindBusPathBL.arrPointList_CoorY.ToArray();
+            return (System.Array)HttpContext.Current.Session["arrPointList_CoorY"];
         }
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public System.Array loadPoint_CoorX() {
-            return FindBusPathBL.arrPointList_CoorX.ToArray();
+            return (System.Array)HttpContext.Current.Session["arrPointList_CoorX"];
         }
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public int loadPoint_Index() {
-            return FindBusPathBL.iPointList_Index;
+            return Convert.ToInt32(HttpContext.Current.Session["iPointList_Index"]);
         }
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
         public void LoadBusPathByBusStop(string strBS_Begin,string strBS_End) {
             string strMessageLog = "";
-            FindBusPathBL.ViewBusPathByBusStopBL(ref strMessageLog, strBS_Begin, strBS_End);
+            lock (typeof(FindBusPathBL))
+            {
+                FindBusPathBL.ViewBusPathByBusStopBL(ref strMessageLog, strBS_Begin, strBS_End);
+                HttpContext.Current.Session["arrPointList_CoorX"] = FindBusPathBL.arrPointList_CoorX.ToArray();
+                HttpContext.Current.Session["arrPointList_CoorY"] = FindBusPathBL.arrPointList_CoorY.ToArray();
+                HttpContext.Current.Session["iPointList_Index"] = FindBusPathBL.iPointList_Index;
+            }
         }
         public void JScriptExec()
         {
@@ -137,6 +160,8 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                 var infoWindow = null;
                 //Add Marker
                 var _arrMarker = [];
+                //Lộ trình đang vẽ: marker và polyline của lần tìm trước, xóa khi vẽ lộ trình mới
+                var _arrRouteOverlay = [];
                 //Toolbox
                 var type=0;
 
@@ -265,7 +290,7 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                             showMarkerWithinCircle(_arrShowInCircle_BusCoorX,_arrShowInCircle_BusCoorY,_ShowInCircle_BusCoorIndex, _lat, _lng, _map, _circleradius);
                         }
                         else if(type==0){//default
-                            infoWindow.close();
+                            if (infoWindow != null) infoWindow.close();
                             //addMarker(_map,event.latLng.lat(),event.latLng.lng(),'Test','Hello World');
                         }
                     });
@@ -298,6 +323,7 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                 {
                     
                     var marker = new google.maps.Marker({position: markerOption,map:map});
+                    _arrRouteOverlay.push(marker);
                     google.maps.event.addListener(marker, 'mouseover', function(){
                         setInfoWindow(map,marker,content);
                     });
@@ -329,6 +355,11 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                 function drawRoute(map){
                     var arrPoints = [];
                     var markerOption;
+                    for(var j=0;j<_arrRouteOverlay.length;j++)
+                    {
+                        _arrRouteOverlay[j].setMap(null);
+                    }
+                    _arrRouteOverlay.length = 0;
                     for(var i=0;i<_BusStopByRouteID_BusCoorIndex;i++)
                     {
                         markerOption =  new google.maps.LatLng(_arrBusStopByRouteID_BusCoorX[i], _arrBusStopByRouteID_BusCoorY[i]);
@@ -345,6 +376,7 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                         strokeWeight: 2
                     });
                     busPath.setMap(map);
+                    _arrRouteOverlay.push(busPath);
                 }
 
             ");
