@@ -67,7 +67,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
                        
                         var myOptions = 
                         {
-                            zoom: 13,
+                            zoom: startZoom,
                             center: new google.maps.LatLng(centerLatitude, centerLongitude),
                             mapTypeId: google.maps.MapTypeId.ROADMAP,
                             streetViewControl: false,
