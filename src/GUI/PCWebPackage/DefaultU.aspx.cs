@@ -234,7 +234,7 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
 
                     _arrPoint_BusCoorX = DefaultU.loadPoint_CoorX().value;
                     _arrPoint_BusCoorY = DefaultU.loadPoint_CoorY().value;
-                    Point_Index = DefaultU.loadPoint_Index().value;
+                    _Point_Index = DefaultU.loadPoint_Index().value;
                     drawRoute(_map);
                 }
 
@@ -365,7 +365,7 @@ namespace BusMapProject.BUS.GUI.PCWebPackage
                         markerOption =  new google.maps.LatLng(_arrBusStopByRouteID_BusCoorX[i], _arrBusStopByRouteID_BusCoorY[i]);
                         addMarker(map,markerOption,_arrBusStopByRouteID_Name[i]);
                     }
-                    for(var i=0;i<Point_Index;i++)
+                    for(var i=0;i<_Point_Index;i++)
                     {
                         arrPoints.push(new google.maps.LatLng(_arrPoint_BusCoorX[i], _arrPoint_BusCoorY[i]));
                     }
