@@ -29,19 +29,19 @@ namespace BusMapProject.BUS.BusinessLogic
                     xDataTable = BusRouteDA.ViewPointInResultDA(ref strMessageLog, strResult_ID);
                     if(xDataTable != null)
                     {
-                        DataTable xDataTable2 = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_Begin);
-                        if (xDataTable2 == null || xDataTable2.Rows.Count == 0) return;
-                        arrPointList_CoorX.Add(xDataTable2.Rows[0][2].ToString());
-                        arrPointList_CoorY.Add(xDataTable2.Rows[0][3].ToString());
+                        DataTable dtbBusStopDetail = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_Begin);
+                        if (dtbBusStopDetail == null || dtbBusStopDetail.Rows.Count == 0) return;
+                        arrPointList_CoorX.Add(dtbBusStopDetail.Rows[0][2].ToString());
+                        arrPointList_CoorY.Add(dtbBusStopDetail.Rows[0][3].ToString());
                         foreach (DataRow xDataRow in xDataTable.Rows)
                         {
                             arrPointList_CoorX.Add(xDataRow[2].ToString());
                             arrPointList_CoorY.Add(xDataRow[3].ToString());
                         }
-                        xDataTable2 = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_End);
-                        if (xDataTable2 == null || xDataTable2.Rows.Count == 0) { arrPointList_CoorX.Clear(); arrPointList_CoorY.Clear(); return; }
-                        arrPointList_CoorX.Add(xDataTable2.Rows[0][2].ToString());
-                        arrPointList_CoorY.Add(xDataTable2.Rows[0][3].ToString());
+                        dtbBusStopDetail = BusStopDA.LoadBusStopDetailDA(ref strMessageLog, strBusStopID_End);
+                        if (dtbBusStopDetail == null || dtbBusStopDetail.Rows.Count == 0) { arrPointList_CoorX.Clear(); arrPointList_CoorY.Clear(); return; }
+                        arrPointList_CoorX.Add(dtbBusStopDetail.Rows[0][2].ToString());
+                        arrPointList_CoorY.Add(dtbBusStopDetail.Rows[0][3].ToString());
                         iPointList_Index = arrPointList_CoorX.Count;
                     }
                 }
